@@ -204,8 +204,8 @@ namespace UnityEngine
         }
 
         public static bool HasKey(string key) { return Read().ContainsKey(key); }
-        public static int GetInt(string key, int defaultValue = 0) { return HasKey(key) ? int.Parse(Read()[key]) : defaultValue; }
-        public static float GetFloat(string key) { return HasKey(key) ? float.Parse(Read()[key], CultureInfo.InvariantCulture) : 0; }
+        public static int GetInt(string key, int defaultValue = 0) { return Read().TryGetValue(key, out string value) ? int.Parse(value) : defaultValue; }
+        public static float GetFloat(string key) { return Read().TryGetValue(key, out string value) ? float.Parse(value, CultureInfo.InvariantCulture) : 0; }
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
         public static void DeleteAll() { File.Delete(PrefsFile); }
     }
