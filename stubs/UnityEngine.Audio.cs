@@ -117,9 +117,9 @@ namespace UnityEngine
 
         public static int GetPosition(string deviceName)
         {
-            if (!IsRecording(deviceName))
+            Tuple<float, bool, AudioClip> recording;
+            if (!recordings.TryGetValue(deviceName, out recording))
                 return 0;
-            var recording = recordings[deviceName];
             int position = (int)((Time.time - recording.Item1) * recording.Item3.frequency);
             int length = recording.Item3.data.Length;
             return recording.Item2 ? position % length : Math.Min(position, length);
