@@ -369,7 +369,7 @@ AEFText.text = (AEFSlider.value).ToString("F1");
 					continue;
 				}
 			}
-		fundamentalFrequency = i * AudioSettings.outputSampleRate/samples;
+		fundamentalFrequency = i * AudioSettings.outputSampleRate/2f/samples;
 		frequency = fundamentalFrequency;
 		return fundamentalFrequency;
 	}

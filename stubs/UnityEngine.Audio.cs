@@ -63,12 +63,12 @@ namespace UnityEngine
 
         public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
         {
-            var output = new float[samples.Length];
+            var output = new float[samples.Length * 2];
             GetOutputData(output, channel);
-            double[] weights = Window(window).Create(samples.Length, false);
+            double[] weights = Window(window).Create(output.Length, false);
             double[] magnitudes = FftSharp.FFT.Magnitude(FftSharp.FFT.Forward(output.Select((s, i) => s * weights[i]).ToArray()), true);
             for (int i = 0; i < samples.Length; i++)
-                samples[i] = i < samples.Length / 2 ? (float)magnitudes[i] : 0;
+                samples[i] = (float)magnitudes[i];
         }
 
         static FftSharp.IWindow Window(FFTWindow window)

@@ -11,7 +11,7 @@ using Xunit;
 public class JobTests
 {
     const float Step = 1 / 30f;
-    const float Bin = 48000 / 8192f;
+    const float Bin = 48000 / 2f / 8192;
     static readonly string Devices = Tone("440.wav", 440) + ":" + Tone("1000.wav", 1000);
     readonly StringWriter output = new StringWriter();
     readonly MicrophoneInput mic;
@@ -189,7 +189,7 @@ public class JobTests
     [Fact]
     public void J10_FundamentalFrequencyIsTheToneWithinOneBin()
     {
-        Assert.InRange(Listen(), 440 - Bin, 440 + Bin);
+        Assert.Equal(150 * Bin, Listen());
     }
 
     [Fact]
