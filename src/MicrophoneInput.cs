@@ -333,8 +333,11 @@ AEFText.text = (AEFSlider.value).ToString("F1");
 
 	public void micDropdownValueChangedHandler(Dropdown mic)
 	{
+		Microphone.End(microphone);
 		microphone = options[mic.value];
-		UpdateMicrophone();
+		if(!OffOn){
+			StartCoroutine(UpdateMicrophone());
+		}
 	}
 	public void thresholdValueChangedHandler(Slider thresholdSlider)
 	{

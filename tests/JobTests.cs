@@ -158,13 +158,18 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_TheChosenMicrophoneIsHeardAtTheNextListen()
+    public void J7_TheChosenMicrophoneIsHeardAtTheNextListenAndWhileListening()
     {
         var dropdown = GameObject.Find("MicDropdown").GetComponent<Dropdown>();
         dropdown.value = 1;
         mic.micDropdownValueChangedHandler(dropdown);
         Assert.Equal("1000.wav", mic.microphone);
         Assert.InRange(Listen(), 1000 - Bin, 1000 + Bin);
+        dropdown.value = 0;
+        mic.micDropdownValueChangedHandler(dropdown);
+        Wait(0.5f);
+        Assert.InRange(mic.GetFundamentalFrequency(), 440 - Bin, 440 + Bin);
+        Assert.False(Microphone.IsRecording("1000.wav"));
     }
 
     [Fact]
