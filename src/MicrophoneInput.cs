@@ -166,7 +166,9 @@ public static AudioSource audioSource;
 				    }
 				    options.Add(device);
 				}
+				if(PlayerPrefsManager.GetMicrophone() < options.Count){
 				microphone = options[PlayerPrefsManager.GetMicrophone()];
+				}
 				minThreshold = PlayerPrefsManager.GetThreshold();
         thresholdSlider.onValueChanged.AddListener(delegate { thresholdValueChangedHandler(thresholdSlider); });
     }
