@@ -206,8 +206,7 @@ public static AudioSource audioSource;
             Timer += Time.deltaTime;
             minutes = Mathf.FloorToInt(Timer / 60);
             seconds = Mathf.FloorToInt(Timer - minutes * 60);
-            string CounterText = string.Format("{0:00}:{1:00}", minutes, seconds);
-            Counter.text = CounterText.ToString();
+            Counter.text = string.Format("{0:00}:{1:00}", minutes, seconds);
         }
         if(Ch == true)
         {
@@ -320,7 +319,7 @@ AEFText.text = (AEFSlider.value).ToString("F1");
         audioSource.Stop ();
 		audioSource.clip = Microphone.Start(microphone, true, 5, AudioSettings.outputSampleRate);
 		audioSource.loop = true;
-        Debug.Log(Microphone.IsRecording(microphone).ToString());
+        Debug.Log(Microphone.IsRecording(microphone));
 		if(Microphone.IsRecording(microphone)){
         while (!(Microphone.GetPosition(microphone) > 0)) {
             yield return 0;
