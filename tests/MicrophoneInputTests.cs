@@ -8,15 +8,15 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class MicrophoneInputTests
 {
     const float Step = 1 / 30f;
-    const float Bin = 48000 / 2f / 8192;
+    static readonly float Bin = AudioSettings.outputSampleRate / 2f / 8192;
     static readonly string Devices = Tone("440.wav", 440) + ":" + Tone("1000.wav", 1000);
     readonly StringWriter output = new StringWriter();
     readonly MicrophoneInput mic;
 
-    public JobTests()
+    public MicrophoneInputTests()
     {
         PlayerPrefs.DeleteAll();
         Environment.SetEnvironmentVariable("MICROPHONES", Devices);
@@ -34,9 +34,9 @@ public class JobTests
 
     static MicrophoneInput Launch()
     {
-        var scene = Scene.Build();
+        var launched = Scene.Build();
         Host.Frame(Step);
-        return scene;
+        return launched;
     }
 
     static void Wait(float seconds)
@@ -64,7 +64,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_FirstLaunchOpensHelpAndReadsTheSceneLaterLaunchDoesNot()
+    public void FirstLaunchOpensHelpAndReadsTheSceneLaterLaunchDoesNot()
     {
         Assert.True(mic.DocPanel.activeSelf && mic.Help.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("MyStore"));
@@ -76,7 +76,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_HelpAndDocsShowHideAndSwap()
+    public void HelpAndDocsShowHideAndSwap()
     {
         mic.Skip();
         Assert.False(mic.Help.activeSelf || mic.DocPanel.activeSelf);
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_ListeningPlaysAndCountsAndTheSecondPressStops()
+    public void ListeningPlaysAndCountsAndTheSecondPressStops()
     {
         mic.StartRecord();
         Wait(1.1f);
@@ -108,7 +108,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_WithoutHeadsetNothingListensAndUnpluggingStops()
+    public void WithoutHeadsetNothingListensAndUnpluggingStops()
     {
         mic.StartRecord();
         Host.Frame(Step);
@@ -125,7 +125,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_SlidersReachTheSourceMixerFiltersAndZone()
+    public void SlidersReachTheSourceMixerFiltersAndZone()
     {
         mic.Vol.value = 3;
         mic.VolIncreaserSlider.value = 6;
@@ -146,7 +146,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_ChBringsTheDefaultsBack()
+    public void ChBringsTheDefaultsBack()
     {
         mic.Vol.value = 5;
         mic.AHPFSlider.value = 100;
@@ -158,7 +158,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_TheChosenMicrophoneIsHeardAtTheNextListenAndWhileListening()
+    public void TheChosenMicrophoneIsHeardAtTheNextListenAndWhileListening()
     {
         var dropdown = GameObject.Find("MicDropdown").GetComponent<Dropdown>();
         dropdown.value = 1;
@@ -173,7 +173,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_ThresholdAboveTheToneHidesItAndTextsFollowTheOptions()
+    public void ThresholdAboveTheToneHidesItAndTextsFollowTheOptions()
     {
         mic.thresholdSlider.value = 1;
         GameObject.Find("SensitivitySlider").GetComponent<Slider>().value = 2;
@@ -183,7 +183,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_AveragedVolumeIsTheMeanLevelPlayed()
+    public void AveragedVolumeIsTheMeanLevelPlayed()
     {
         Assert.Equal(0, mic.GetAveragedVolume());
         mic.StartRecord();
@@ -192,13 +192,13 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_FundamentalFrequencyIsTheToneWithinOneBin()
+    public void FundamentalFrequencyIsTheBinOfTheTone()
     {
         Assert.Equal(150 * Bin, Listen());
     }
 
     [Fact]
-    public void J11_PanelsOpenCloseAndSlideBack()
+    public void PanelsOpenCloseAndSlideBack()
     {
         mic.Settings();
         Wait(0.5f);
@@ -222,7 +222,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_FilterSwitchesTurnOnThenOffAfterTheWait()
+    public void FilterSwitchesTurnOnThenOffAfterTheWait()
     {
         var switches = new (Action click, Behaviour filter, Button button)[]
         {
@@ -244,7 +244,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_ColoursChangeTheVisualiserMaterial()
+    public void ColoursChangeTheVisualiserMaterial()
     {
         string[] colours = { "Original", "Yellow", "Green", "White", "Red", "Pink", "Blue", "Orange" };
         for (int i = colours.Length - 1; i >= 0; i--)
@@ -257,7 +257,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_ReverbZoneTurnsOnThenOffAfterTheWait()
+    public void ReverbZoneTurnsOnThenOffAfterTheWait()
     {
         mic.ARZOffOn();
         Assert.Equal("USER", mic.ARZStateText.text);
@@ -272,7 +272,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_PresetsOpenTheStoreUntilTheCodeUnlocksThem()
+    public void PresetsOpenTheStoreUntilTheCodeUnlocksThem()
     {
         mic.RPButtons();
         Assert.True(mic.ReverbZoneButtons.activeSelf);
@@ -295,7 +295,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_StoreUnlocksWithTheCodeAndShowsTheCodePanel()
+    public void StoreUnlocksWithTheCodeAndShowsTheCodePanel()
     {
         mic.ShowStore();
         Assert.True(mic.MyStore.activeSelf && mic.MyStorePanel.activeSelf);
@@ -311,7 +311,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J17_RateOpensTheStorePage()
+    public void RateOpensTheStorePage()
     {
         mic.Rate();
         Assert.Contains("EarAgentSpyHearingBoosterFREE", output.ToString());
@@ -320,7 +320,7 @@ public class JobTests
     [Theory]
     [InlineData("clear")]
     [InlineData("Del")]
-    public void J18_ForgettingMakesTheNextLaunchFirstAndLocked(string forget)
+    public void ForgettingMakesTheNextLaunchFirstAndLocked(string forget)
     {
         Type("BELOVED");
         typeof(MicrophoneInput).GetMethod(forget).Invoke(mic, null);
@@ -332,7 +332,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J19_ScrollLimitStaysBetweenTheLimits()
+    public void ScrollLimitStaysBetweenTheLimits()
     {
         mic.ScrollLimit.transform.position = new Vector2(900, 0);
         Host.Frame(Step);
