@@ -87,7 +87,7 @@ namespace UnityEngine
 
     public static class Microphone
     {
-        static Dictionary<string, Tuple<float, bool, AudioClip>> recordings = new Dictionary<string, Tuple<float, bool, AudioClip>>();
+        static Dictionary<string, (float start, bool loop, AudioClip clip)> recordings = new Dictionary<string, (float start, bool loop, AudioClip clip)>();
 
         public static string[] devices
         {
@@ -108,7 +108,7 @@ namespace UnityEngine
                 while (total < clip.data.Length && (read = sound.Read(clip.data, total, clip.data.Length - total)) > 0)
                     total += read;
             }
-            recordings[deviceName] = Tuple.Create(Time.time, loop, clip);
+            recordings[deviceName] = (Time.time, loop, clip);
             return clip;
         }
 
@@ -117,12 +117,12 @@ namespace UnityEngine
 
         public static int GetPosition(string deviceName)
         {
-            Tuple<float, bool, AudioClip> recording;
+            (float start, bool loop, AudioClip clip) recording;
             if (!recordings.TryGetValue(deviceName, out recording))
                 return 0;
-            int position = (int)((Time.time - recording.Item1) * recording.Item3.frequency);
-            int length = recording.Item3.data.Length;
-            return recording.Item2 ? position % length : Math.Min(position, length);
+            int position = (int)((Time.time - recording.start) * recording.clip.frequency);
+            int length = recording.clip.data.Length;
+            return recording.loop ? position % length : Math.Min(position, length);
         }
     }
 

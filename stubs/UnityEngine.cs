@@ -59,7 +59,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Host.invokes.Add(Tuple.Create(Time.time + time, this, methodName));
+            Host.invokes.Add((Time.time + time, this, methodName));
         }
 
         public void StartCoroutine(IEnumerator routine)
@@ -72,7 +72,7 @@ namespace UnityEngine
     public static class Host
     {
         internal static List<GameObject> objects = new List<GameObject>();
-        internal static List<Tuple<float, MonoBehaviour, string>> invokes = new List<Tuple<float, MonoBehaviour, string>>();
+        internal static List<(float time, MonoBehaviour target, string methodName)> invokes = new List<(float time, MonoBehaviour target, string methodName)>();
         internal static List<IEnumerator> coroutines = new List<IEnumerator>();
 
         public static void NewScene()
@@ -99,10 +99,10 @@ namespace UnityEngine
             }
             foreach (var behaviour in behaviours.Where(b => b.enabled))
                 Call(behaviour, "Update");
-            foreach (var invoke in invokes.Where(i => i.Item1 <= Time.time).ToList())
+            foreach (var invoke in invokes.Where(i => i.time <= Time.time).ToList())
             {
                 invokes.Remove(invoke);
-                Call(invoke.Item2, invoke.Item3);
+                Call(invoke.target, invoke.methodName);
             }
             foreach (var routine in coroutines.ToList())
                 if (!routine.MoveNext())
