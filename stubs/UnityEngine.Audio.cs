@@ -117,8 +117,7 @@ namespace UnityEngine
 
         public static int GetPosition(string deviceName)
         {
-            (float start, bool loop, AudioClip clip) recording;
-            if (!recordings.TryGetValue(deviceName, out recording))
+            if (!recordings.TryGetValue(deviceName, out var recording))
                 return 0;
             int position = (int)((Time.time - recording.start) * recording.clip.frequency);
             int length = recording.clip.data.Length;
